@@ -393,7 +393,7 @@ namespace LorvoFen.Properties {
         }
 
         /// <summary>
-        ///   Recherche une chaîne localisée semblable à Ce fichier contient {0} labels..
+        ///   Recherche une chaîne localisée semblable à {0} : ce fichier contient {1} labels..
         /// </summary>
         public static string msbMsgNbLabel {
             get {
