@@ -25,7 +25,7 @@ namespace LorvoFen.Tests
 
             Assert.Equal(BaseLabels.StatusValues.OK, baseLabels.Status);
             Assert.Equal(2, baseLabels.RefLabels.Count);
-            Assert.Single(baseLabels.RefLabels.Where(x => x.Category.HasFlag(RefLabel.Categories.WriteData)));
+            Assert.Single(baseLabels.RefLabels, x => x.Category.HasFlag(RefLabel.Categories.WriteData));
             Assert.True(baseLabels.RefLabels.Single(x => x.Name == "Dtc1").DocOnly);
         }
 
