@@ -6,9 +6,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 using BaseLabelsLibrary;
+using ClosedXML.Excel;
 
 namespace LabelFileLibrary
 {
@@ -49,6 +51,13 @@ namespace LabelFileLibrary
             { "Sc", () => new Label_Sc() },
             { "Dc", () => new Label_Dc() },
             { "Ds", () => new Label_Ds() }
+        };
+
+        /// <summary>Link properties exported, in column order</summary>
+        private static readonly String[] LinkColumns =
+        {
+            "DDTLink", "DDTRQLink", "DID", "ID_DTC", "DTC_FT", "SubName", "Template", "Time", "ShortName",
+            "ShortNameRead", "ShortNameWrite", "DefaultValue", "ForcedValue", "Operator", "Constraints", "Conformity"
         };
 
         /// <summary>Labels of all variants</summary>
@@ -197,6 +206,74 @@ namespace LabelFileLibrary
             {
                 return DdtLinkStatusValues.UNEXPECTED_ERROR;
             }
+        }
+
+        /// <summary>
+        /// Export the labels and links of the selected variant to a CSV file
+        /// </summary>
+        /// <param name="file">CSV file</param>
+        public void ExportToCsv(FileInfo file)
+        {
+            File.WriteAllLines(file.FullName, this.GetExportRows().Select(row => String.Join(";", row.Select(CsvField))), new UTF8Encoding(true));
+        }
+
+        /// <summary>
+        /// Export the labels and links of the selected variant to an Excel file
+        /// </summary>
+        /// <param name="file">Excel file</param>
+        /// <param name="toolVersion">tool version</param>
+        public void ExportToExcel(FileInfo file, String toolVersion)
+        {
+            List<String[]> rows = new List<String[]>
+            {
+                new[] { "Label file", this.LabelFileInfo.Name },
+                new[] { "Variant", this.SelectedVariant.Name },
+                new[] { "DDT file", this.DdtFileInfo.Name },
+                new[] { "Tool version", toolVersion },
+                new String[0]
+            };
+            rows.AddRange(this.GetExportRows());
+            using (XLWorkbook workbook = new XLWorkbook())
+            {
+                IXLWorksheet sheet = workbook.Worksheets.Add("Labels");
+                for (int row = 0; row < rows.Count; row++)
+                {
+                    for (int column = 0; column < rows[row].Length; column++)
+                    {
+                        sheet.Cell(row + 1, column + 1).Value = rows[row][column];
+                    }
+                }
+                workbook.SaveAs(file.FullName);
+            }
+        }
+
+        /// <summary>
+        /// Header, then one row by label and link of the selected variant
+        /// </summary>
+        /// <returns>rows</returns>
+        private List<String[]> GetExportRows()
+        {
+            List<String[]> rows = new List<String[]>
+            {
+                new[] { "Type", "Label", "Label status", "Base label status", "Base label message", "Link status", "Link message" }.Concat(LinkColumns).ToArray()
+            };
+            foreach (Label label in this.Alls)
+            {
+                foreach (Link link in label.SelectedLinks)
+                {
+                    rows.Add(new[] { label.Type, label.Name, label.Status.ToString(), label.ReferenceLabelStatus.ToString(), label.BaseLabelStatusMessage, link.StatusOkKo, link.StatusMessage }
+                        .Concat(LinkColumns.Select(x => link.GetType().GetProperty(x)?.GetValue(link) as String ?? String.Empty)).ToArray());
+                }
+            }
+            return rows;
+        }
+
+        /// <summary>
+        /// CSV field, quoted when it holds a separator, a quote or a line feed
+        /// </summary>
+        private static String CsvField(String value)
+        {
+            return (value.IndexOfAny(new[] { ';', '"', '\n' }) < 0) ? value : "\"" + value.Replace("\"", "\"\"") + "\"";
         }
 
         /// <summary>

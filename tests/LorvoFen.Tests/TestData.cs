@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using BaseLabelsLibrary;
+using EcuListLibrary;
 using LabelFileLibrary;
 
 namespace LorvoFen.Tests
@@ -38,6 +40,8 @@ namespace LorvoFen.Tests
   <Request Name=""Read.F190"" SentBytes=""22F190""/>
 </Ecu>";
 
+        private static readonly String EcuListPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EcuList.csv");
+
         private static readonly String BaseLabelsPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataLinkServices.xml");
 
         public String Folder { get; } = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "LorvoFen" + Guid.NewGuid().ToString("N"))).FullName;
@@ -57,18 +61,21 @@ namespace LorvoFen.Tests
             return file;
         }
 
-        /// <summary>Loads the label file, selects UCH_X and links the DDT file, as the window does.</summary>
+        /// <summary>Loads the label file, selects UCH_X and links the DDT file that the ECU list names, as the window does.</summary>
         public LabelFile LoadAndLink(out LabelFile.DdtLinkStatusValues status)
         {
             LabelFile labelFile = LabelFile.Load(this.LoadBaseLabels(), this.Write("Label_UCH.xml", LabelFileXml));
-            labelFile.SelectVariant(labelFile.VariantLinks.GetNames[0]);
-            status = labelFile.LinkDdtFile(this.Write("UCH_X_ECU.xml", DdtXml));
+            String variant = labelFile.VariantLinks.GetNames.First();
+            labelFile.SelectVariant(variant);
+            File.WriteAllText(EcuListPath, "Variant;DDT file\nUCH_X;UCH_X_ECU.xml\n");
+            status = labelFile.LinkDdtFile(this.Write(EcuList.Load().GetFileName(variant), DdtXml));
             return labelFile;
         }
 
         public void Dispose()
         {
             File.Delete(BaseLabelsPath);
+            File.Delete(EcuListPath);
             Directory.Delete(this.Folder, true);
         }
     }
