@@ -35,7 +35,7 @@ namespace LorvoFen.Tests
         [Fact]
         public void LinkNamingMissingDataAndRequestGetsOneLineEach()
         {
-            LabelFile labelFile = LabelFile.Load(this._data.LoadBaseLabels(), this._data.Write("Label_UCH.xml", TestData.LabelFileXml));
+            LabelFile labelFile = this._data.LoadLabelFile();
             labelFile.SelectVariant("UCH_Y");
             Assert.Equal(LabelFile.DdtLinkStatusValues.OK, labelFile.LinkDdtFile(this._data.Write("UCH_Y_ECU.xml", TestData.DdtXml.Replace("UCH_X_ECU", "UCH_Y_ECU"))));
 
@@ -50,7 +50,7 @@ namespace LorvoFen.Tests
         [InlineData("<Ecu><Target Name=\"UCH_Y_ECU\"/></Ecu>", LabelFile.DdtLinkStatusValues.ECU_NAME_NOT_MATCH)]
         public void DdtFileThatCanNotBeLinked(String content, LabelFile.DdtLinkStatusValues expected)
         {
-            LabelFile labelFile = LabelFile.Load(this._data.LoadBaseLabels(), this._data.Write("Label_UCH.xml", TestData.LabelFileXml));
+            LabelFile labelFile = this._data.LoadLabelFile();
             labelFile.SelectVariant("UCH_X");
             FileInfo ddtFile = (null == content) ? new FileInfo(Path.Combine(this._data.Folder, "Missing.xml")) : this._data.Write("Ddt.xml", content);
 

@@ -36,7 +36,7 @@ namespace LorvoFen.Tests
         [Fact]
         public void CsvQuotesAMessageOfSeveralLines()
         {
-            LabelFile labelFile = LabelFile.Load(this._data.LoadBaseLabels(), this._data.Write("Label_UCH.xml", TestData.LabelFileXml));
+            LabelFile labelFile = this._data.LoadLabelFile();
             labelFile.SelectVariant("UCH_Y");
             labelFile.LinkDdtFile(this._data.Write("UCH_Y_ECU.xml", TestData.DdtXml.Replace("UCH_X_ECU", "UCH_Y_ECU")));
             FileInfo file = new FileInfo(Path.Combine(this._data.Folder, "Export_Label_UCH.csv"));

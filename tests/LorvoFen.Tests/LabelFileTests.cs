@@ -16,15 +16,10 @@ namespace LorvoFen.Tests
             this._data.Dispose();
         }
 
-        private LabelFile Load()
-        {
-            return LabelFile.Load(this._data.LoadBaseLabels(), this._data.Write("Label_UCH.xml", TestData.LabelFileXml));
-        }
-
         [Fact]
         public void SelectedVariantLabelsStandInTheirListsWithTheirLinks()
         {
-            LabelFile labelFile = this.Load();
+            LabelFile labelFile = this._data.LoadLabelFile();
             Assert.Equal(new[] { "UCH_X", "UCH_Y" }, labelFile.VariantLinks.GetNames);
 
             labelFile.SelectVariant("UCH_X");
@@ -54,7 +49,7 @@ namespace LorvoFen.Tests
         [Fact]
         public void EachLabelGetsItsBaseLabelStatus()
         {
-            LabelFile labelFile = this.Load();
+            LabelFile labelFile = this._data.LoadLabelFile();
             labelFile.SelectVariant("UCH_X");
 
             Assert.True(labelFile.IsBaseLabelConnectedDuringLoading);
@@ -87,7 +82,7 @@ namespace LorvoFen.Tests
         [Fact]
         public void AboutLabelFileListsTheAdminData()
         {
-            Assert.Equal("XsdVersion: labelsfile_xsd_v1" + Environment.NewLine + "Author: Tester", this.Load().AdminData.ToString());
+            Assert.Equal("XsdVersion: labelsfile_xsd_v1" + Environment.NewLine + "Author: Tester", this._data.LoadLabelFile().AdminData.ToString());
         }
     }
 }

@@ -61,10 +61,15 @@ namespace LorvoFen.Tests
             return file;
         }
 
+        public LabelFile LoadLabelFile()
+        {
+            return LabelFile.Load(this.LoadBaseLabels(), this.Write("Label_UCH.xml", LabelFileXml));
+        }
+
         /// <summary>Loads the label file, selects UCH_X and links the DDT file that the ECU list names, as the window does.</summary>
         public LabelFile LoadAndLink(out LabelFile.DdtLinkStatusValues status)
         {
-            LabelFile labelFile = LabelFile.Load(this.LoadBaseLabels(), this.Write("Label_UCH.xml", LabelFileXml));
+            LabelFile labelFile = this.LoadLabelFile();
             String variant = labelFile.VariantLinks.GetNames.First();
             labelFile.SelectVariant(variant);
             File.WriteAllText(EcuListPath, "Variant;DDT file\nUCH_X;UCH_X_ECU.xml\n");
