@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace EcuListLibrary
 {
@@ -62,20 +63,20 @@ namespace EcuListLibrary
                 {
                     continue;
                 }
-                String[] fields = lines[index].Split(';');
-                if ((2 != fields.Length) || (String.Empty == fields[0].Trim()) || (String.Empty == fields[1].Trim()))
+                String[] fields = lines[index].Split(';').Select(x => x.Trim()).ToArray();
+                if ((2 != fields.Length) || (String.Empty == fields[0]) || (String.Empty == fields[1]))
                 {
                     ecuList.Status = StatusValues.WARNING;
                     ecuList.Messages.Add("Line " + (index + 1) + " is malformed: " + lines[index]);
                 }
-                else if (ecuList._ddtFileNames.ContainsKey(fields[0].Trim()))
+                else if (ecuList._ddtFileNames.ContainsKey(fields[0]))
                 {
                     ecuList.Status = StatusValues.WARNING;
-                    ecuList.Messages.Add("Line " + (index + 1) + ": variant " + fields[0].Trim() + " is already listed");
+                    ecuList.Messages.Add("Line " + (index + 1) + ": variant " + fields[0] + " is already listed");
                 }
                 else
                 {
-                    ecuList._ddtFileNames.Add(fields[0].Trim(), fields[1].Trim());
+                    ecuList._ddtFileNames.Add(fields[0], fields[1]);
                 }
             }
             if (0 == ecuList._ddtFileNames.Count)
