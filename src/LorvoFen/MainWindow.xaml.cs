@@ -300,6 +300,7 @@ namespace LorvoFen
             catch (Exception exception)
             {
                 ret = false;
+                this._ecuListMessages = exception.Message;
                 MessageBox.Show(exception.Message, Properties.Resources.msbTitEcuListError);
             }
             return ret;
@@ -675,7 +676,7 @@ namespace LorvoFen
         /// <param name="e"></param>
         private void AboutEcuListFile_Click(object sender, RoutedEventArgs e)
         {
-            switch (this._eculist.Status)
+            switch (this._eculist?.Status ?? EcuListLibrary.EcuList.StatusValues.INVALID)
             {
                 case EcuListLibrary.EcuList.StatusValues.WARNING:
                     MessageBox.Show(this._ecuListMessages, Properties.Resources.msbTitEcuListWarnings);
@@ -1640,7 +1641,7 @@ namespace LorvoFen
                                                     .ThenBy(x => x.DDTRQLink)
                                                     .ThenBy(x => x.DDTLink);
                     }
-                    this.lvLinkScripts.Items.Refresh();
+                    this.lvLinkDcal.Items.Refresh();
                     if (this.lvLinkDcal.Items.Count > 0)
                     {
                         this._sortLinkSelection.List2Sort = this.lvLinkDcal;
