@@ -778,9 +778,9 @@ namespace LorvoFen
             if (true == result)
             {
                 // Open document
-                FileInfo dddFileInfo = new FileInfo(dialog.FileName);
-                this._appConfig.Set(CONFIG.KEYS.FOLDER_DDT, dddFileInfo.DirectoryName);
-                this.LinkDDTFile(dddFileInfo);
+                FileInfo ddtFileInfo = new FileInfo(dialog.FileName);
+                this._appConfig.Set(CONFIG.KEYS.FOLDER_DDT, ddtFileInfo.DirectoryName);
+                this.LinkDDTFile(ddtFileInfo);
             }
         }
 
@@ -1122,7 +1122,7 @@ namespace LorvoFen
             LabelFileLibrary.DataLink_Dc sel = (sender as ListView).SelectedItem as LabelFileLibrary.DataLink_Dc;
             if (sel != null)
             {
-                this.DisplayDcalLinKInformation(sel);
+                this.DisplayDcalLinkInformation(sel);
             }
         }
         //--------------------------------------------------------------------
@@ -1136,7 +1136,7 @@ namespace LorvoFen
             LabelFileLibrary.DataLink_Ds sel = (sender as ListView).SelectedItem as LabelFileLibrary.DataLink_Ds;
             if (sel != null)
             {
-                this.DisplayDataSavingLinqInformation(sel);
+                this.DisplayDataSavingLinkInformation(sel);
             }
         }
         //--------------------------------------------------------------------
@@ -1646,7 +1646,7 @@ namespace LorvoFen
                     {
                         this._sortLinkSelection.List2Sort = this.lvLinkDcal;
                         this.lvLinkDcal.SelectedItem = this.lvLinkDcal.Items[0];
-                        this.DisplayDcalLinKInformation(this.lvLinkDcal.SelectedItem as LabelFileLibrary.DataLink_Dc);
+                        this.DisplayDcalLinkInformation(this.lvLinkDcal.SelectedItem as LabelFileLibrary.DataLink_Dc);
                         this.lvLinkDcal.Visibility = Visibility.Visible;
                     }
                     break;
@@ -1689,7 +1689,7 @@ namespace LorvoFen
                     {
                         this._sortLinkSelection.List2Sort = this.lvLinkDataSaving;
                         this.lvLinkDataSaving.SelectedItem = this.lvLinkDataSaving.Items[0];
-                        this.DisplayDataSavingLinqInformation(this.lvLinkDataSaving.SelectedItem as LabelFileLibrary.DataLink_Ds);
+                        this.DisplayDataSavingLinkInformation(this.lvLinkDataSaving.SelectedItem as LabelFileLibrary.DataLink_Ds);
                         this.lvLinkDataSaving.Visibility = Visibility.Visible;
                     }
                     break;
@@ -1732,31 +1732,31 @@ namespace LorvoFen
         /// <summary>
         /// Display data link information
         /// </summary>
-        /// <param name="rqLinq">selected data link</param>
-        private void DisplayRqLinkScriptsInformation(LabelFileLibrary.RQLink_Sc rqLinq)
+        /// <param name="rqLink">selected data link</param>
+        private void DisplayRqLinkScriptsInformation(LabelFileLibrary.RQLink_Sc rqLink)
         {
             this.ClearDataLinkInformation();
 
-            if (String.Empty != rqLinq.DDTRqLink)
+            if (String.Empty != rqLink.DDTRqLink)
             {
-                this.tbSelectedDataLink.Text = rqLinq.DDTRqLink;
+                this.tbSelectedDataLink.Text = rqLink.DDTRqLink;
             }
-            else if (String.Empty != rqLinq.Template)
+            else if (String.Empty != rqLink.Template)
             {
-                this.tbSelectedDataLink.Text = rqLinq.Template;
+                this.tbSelectedDataLink.Text = rqLink.Template;
             }
-            else if (String.Empty != rqLinq.DDTLink)
+            else if (String.Empty != rqLink.DDTLink)
             {
-                this.tbSelectedDataLink.Text = rqLinq.DDTLink;
+                this.tbSelectedDataLink.Text = rqLink.DDTLink;
             }
             else
             {
                 this.tbSelectedDataLink.Text = String.Empty;
             }
-            this.tbLinkScriptShortName.Text = rqLinq.ShortName;
+            this.tbLinkScriptShortName.Text = rqLink.ShortName;
 
-            this.tbSelectedDataLinkStatus.Text = rqLinq.StatusMessage.Replace(LineFeed, " ");
-            if (rqLinq.Status != LabelFileLibrary.RQLink_Sc.StatusValues.OK)
+            this.tbSelectedDataLinkStatus.Text = rqLink.StatusMessage.Replace(LineFeed, " ");
+            if (rqLink.Status != LabelFileLibrary.RQLink_Sc.StatusValues.OK)
             {
                 this.tbSelectedDataLinkStatus.Foreground = Brushes.Red;
             }
@@ -1792,7 +1792,7 @@ namespace LorvoFen
         /// Display data link information
         /// </summary>
         /// <param name="dcalLink">selected data link</param>
-        private void DisplayDcalLinKInformation(LabelFileLibrary.DataLink_Dc dcalLink)
+        private void DisplayDcalLinkInformation(LabelFileLibrary.DataLink_Dc dcalLink)
         {
             this.ClearDataLinkInformation();
 
@@ -1821,7 +1821,7 @@ namespace LorvoFen
         /// Display data link information
         /// </summary>
         /// <param name="dataSavingLink">selected data link</param>
-        private void DisplayDataSavingLinqInformation(LabelFileLibrary.DataLink_Ds dataSavingLink)
+        private void DisplayDataSavingLinkInformation(LabelFileLibrary.DataLink_Ds dataSavingLink)
         {
             this.ClearDataLinkInformation();
 
