@@ -104,7 +104,7 @@ namespace LorvoFen
                 /// <summary>This structure groups data request links tags used in this project.</summary>
                 internal struct LinkDataRequest
                 {
-                    /// <summary>Statue</summary>
+                    /// <summary>Status</summary>
                     internal const String Status = "LinkDataRequestStatus";
                     /// <summary>Ddt link</summary>
                     internal const String DdtLink = "LinkDataRequestDdtLink";
@@ -117,9 +117,9 @@ namespace LorvoFen
                     /// <summary>Status</summary>
                     internal const String Status = "LinkRequestDataStatus";
                     /// <summary>Ddt link</summary>
-                    internal const String DdtLink = "LinkRequestDataDdtRqLink";
+                    internal const String DdtLink = "LinkRequestDataDdtLink";
                     /// <summary>Ddt request link</summary>
-                    internal const String DdtRqLink = "LinkRequestDataDdtLink";
+                    internal const String DdtRqLink = "LinkRequestDataDdtRqLink";
                 }
                 /// <summary>This structure groups fault data links tags used in this project.</summary>
                 internal struct LinkFault
@@ -193,11 +193,11 @@ namespace LorvoFen
         /// </summary>
         private BaseLabelsLibrary.BaseLabels _baseLabels;
         /// <summary>
-        /// Users preferences to sort labels list
+        /// Users preferences to sort link labels list
         /// </summary>
         private SortInformation _sortLinkSelection;
         /// <summary>
-        /// Users preferences to sort link labels list
+        /// Users preferences to sort labels list
         /// </summary>
         private SortInformation _sortLabelSelection;
         /// <summary>
