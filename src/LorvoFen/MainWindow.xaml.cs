@@ -3,8 +3,6 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Text.RegularExpressions;
-using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -42,9 +40,9 @@ namespace LorvoFen
         /// <summary>Line feed character</summary>
         private const String LineFeed = "\n";
         /// <summary>Tool version</summary>
-        private static String TOOL_VERSION = String.Format("{0:X4}", System.Windows.Forms.Application.ProductVersion.ToString());
+        private static String TOOL_VERSION = System.Windows.Forms.Application.ProductVersion;
         /// <summary>Default title</summary>
-        private static String DEFAULT_TITLE = ("Alliance label " + TOOL_VERSION);
+        private static String DEFAULT_TITLE = "Alliance label " + TOOL_VERSION;
         /// <summary>
         /// DDT local directory
         /// </summary>
@@ -1161,7 +1159,6 @@ namespace LorvoFen
 
             //reset combo box selection
             this.cmbLabelType.SelectionChanged -= CmbLabelType_SelectionChanged;
-            this.cmbItLabelAll.IsSelected = false;
             this.cmbItLabelAll.IsSelected = false;
             this.cmbItLabelRead.IsSelected = false;
             this.cmbItLabelWrite.IsSelected = false;
